@@ -25,7 +25,7 @@ namespace EffectControls
             base.MouseEnter += new MouseEventHandler(Effect_MouseEnter);
             base.MouseLeave += new MouseEventHandler(Effect_MouseLeave);
             base.Loaded += new RoutedEventHandler(Effect_Loaded);
-            base.MouseLeftButtonDown += new MouseButtonEventHandler(Effect_MouseLeftButtonDown);
+            base.AddHandler(MouseLeftButtonDownEvent, new MouseButtonEventHandler(Effect_MouseLeftButtonDown), true);
 
             //长度
             this.EffectRadius = 10;
@@ -105,32 +105,32 @@ namespace EffectControls
         public static readonly DependencyProperty EffectTypeProperty =
                                   DependencyProperty.Register("EffectType",
                                   typeof(string), typeof(EffectCheckBox),
-                                  new PropertyMetadata(""));
+                                  new PropertyMetadata("", new PropertyChangedCallback(EffectControlHelper.EffectPropertyChanged)));
 
         public static readonly DependencyProperty EffectColorProperty =
                                   DependencyProperty.Register("EffectColor",
                                   typeof(Color), typeof(EffectCheckBox),
-                                  new PropertyMetadata(System.Windows.Media.Colors.Black));
+                                  new PropertyMetadata(default(Color), new PropertyChangedCallback(EffectControlHelper.EffectPropertyChanged)));
 
         public static readonly DependencyProperty EffectRadiusProperty =
                                   DependencyProperty.Register("EffectRadius",
                                   typeof(double), typeof(EffectCheckBox),
-                                  new PropertyMetadata(null));
+                                  new PropertyMetadata(10.0, new PropertyChangedCallback(EffectControlHelper.EffectPropertyChanged)));
 
         public static readonly DependencyProperty EffectDirectionRadiusProperty =
                                   DependencyProperty.Register("EffectDirection",
                                   typeof(double), typeof(EffectCheckBox),
-                                  new PropertyMetadata(null));
+                                  new PropertyMetadata(30.0, new PropertyChangedCallback(EffectControlHelper.EffectPropertyChanged)));
 
         public static readonly DependencyProperty EffectOpacityProperty =
                                   DependencyProperty.Register("EffectOpacity",
                                   typeof(double), typeof(EffectCheckBox),
-                                  new PropertyMetadata(null));
+                                  new PropertyMetadata(0.5, new PropertyChangedCallback(EffectControlHelper.EffectPropertyChanged)));
 
         public static readonly DependencyProperty EffectShadowDepthProperty =
                                   DependencyProperty.Register("EffectShadowDepth",
                                   typeof(double), typeof(EffectCheckBox),
-                                  new PropertyMetadata(null));
+                                  new PropertyMetadata(5.0, new PropertyChangedCallback(EffectControlHelper.EffectPropertyChanged)));
 
         /// <summary>
         /// 鼠标左键按下

@@ -16,7 +16,7 @@ namespace EffectControls
     public class EffectProgressBar : ProgressBar
     {
         public static readonly DependencyProperty EffectTypeProperty =
-          DependencyProperty.Register("EffectType", typeof(string), typeof(EffectProgressBar), new PropertyMetadata(""));
+          DependencyProperty.Register("EffectType", typeof(string), typeof(EffectProgressBar), new PropertyMetadata("", new PropertyChangedCallback(EffectControlHelper.EffectPropertyChanged)));
 
         private string _effectType;
         /// <summary>
@@ -30,7 +30,7 @@ namespace EffectControls
         }
 
         public static readonly DependencyProperty EffectColorProperty =
-           DependencyProperty.Register("EffectColor", typeof(Color), typeof(EffectProgressBar), new PropertyMetadata(Colors.Black));
+           DependencyProperty.Register("EffectColor", typeof(Color), typeof(EffectProgressBar), new PropertyMetadata(default(Color), new PropertyChangedCallback(EffectControlHelper.EffectPropertyChanged)));
 
         private Color _effectColor;
         /// <summary>
@@ -44,7 +44,7 @@ namespace EffectControls
         }
 
         public static readonly DependencyProperty EffectRadiusProperty =
-           DependencyProperty.Register("EffectRadius", typeof(double), typeof(EffectProgressBar), new PropertyMetadata(null));
+           DependencyProperty.Register("EffectRadius", typeof(double), typeof(EffectProgressBar), new PropertyMetadata(10.0, new PropertyChangedCallback(EffectControlHelper.EffectPropertyChanged)));
 
         private double _effectRadius;
         /// <summary>
@@ -58,7 +58,7 @@ namespace EffectControls
         }
 
         public static readonly DependencyProperty EffectDirectionRadiusProperty =
-          DependencyProperty.Register("EffectDirection", typeof(double), typeof(EffectProgressBar), new PropertyMetadata(null));
+          DependencyProperty.Register("EffectDirection", typeof(double), typeof(EffectProgressBar), new PropertyMetadata(30.0, new PropertyChangedCallback(EffectControlHelper.EffectPropertyChanged)));
 
         private double _effectDirection;
         public double EffectDirection
@@ -68,7 +68,7 @@ namespace EffectControls
         }
 
         public static readonly DependencyProperty EffectOpacityProperty =
-          DependencyProperty.Register("EffectOpacity", typeof(double), typeof(EffectProgressBar), new PropertyMetadata(null));
+          DependencyProperty.Register("EffectOpacity", typeof(double), typeof(EffectProgressBar), new PropertyMetadata(0.5, new PropertyChangedCallback(EffectControlHelper.EffectPropertyChanged)));
 
         private double _effectOpacity;
         public double EffectOpacity
@@ -78,7 +78,7 @@ namespace EffectControls
         }
 
         public static readonly DependencyProperty EffectShadowDepthProperty =
-         DependencyProperty.Register("EffectShadowDepth", typeof(double), typeof(EffectProgressBar), new PropertyMetadata(null));
+         DependencyProperty.Register("EffectShadowDepth", typeof(double), typeof(EffectProgressBar), new PropertyMetadata(5.0, new PropertyChangedCallback(EffectControlHelper.EffectPropertyChanged)));
 
         private double _effectShdowDepth;
         public double EffectShadowDepth

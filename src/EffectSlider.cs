@@ -16,7 +16,7 @@ namespace EffectControls
     public class EffectSlider : Slider
     {
         public static readonly DependencyProperty EffectTypeProperty =
-           DependencyProperty.Register("EffectType", typeof(string), typeof(EffectSlider), new PropertyMetadata(""));
+           DependencyProperty.Register("EffectType", typeof(string), typeof(EffectSlider), new PropertyMetadata("", new PropertyChangedCallback(EffectControlHelper.EffectPropertyChanged)));
 
         private string _effectType;
         /// <summary>
@@ -30,7 +30,7 @@ namespace EffectControls
         }
 
         public static readonly DependencyProperty EffectColorProperty =
-           DependencyProperty.Register("EffectColor", typeof(Color), typeof(EffectSlider), new PropertyMetadata(Colors.Black));
+           DependencyProperty.Register("EffectColor", typeof(Color), typeof(EffectSlider), new PropertyMetadata(default(Color), new PropertyChangedCallback(EffectControlHelper.EffectPropertyChanged)));
 
         private Color _effectColor;
         /// <summary>
@@ -44,7 +44,7 @@ namespace EffectControls
         }
 
         public static readonly DependencyProperty EffectRadiusProperty =
-           DependencyProperty.Register("EffectRadius", typeof(double), typeof(EffectSlider), new PropertyMetadata(null));
+           DependencyProperty.Register("EffectRadius", typeof(double), typeof(EffectSlider), new PropertyMetadata(10.0, new PropertyChangedCallback(EffectControlHelper.EffectPropertyChanged)));
 
         private double _effectRadius;
         /// <summary>
@@ -58,7 +58,7 @@ namespace EffectControls
         }
 
         public static readonly DependencyProperty EffectDirectionRadiusProperty =
-          DependencyProperty.Register("EffectDirection", typeof(double), typeof(EffectSlider), new PropertyMetadata(null));
+          DependencyProperty.Register("EffectDirection", typeof(double), typeof(EffectSlider), new PropertyMetadata(30.0, new PropertyChangedCallback(EffectControlHelper.EffectPropertyChanged)));
 
         private double _effectDirection;
         public double EffectDirection
@@ -68,7 +68,7 @@ namespace EffectControls
         }
 
         public static readonly DependencyProperty EffectOpacityProperty =
-          DependencyProperty.Register("EffectOpacity", typeof(double), typeof(EffectSlider), new PropertyMetadata(null));
+          DependencyProperty.Register("EffectOpacity", typeof(double), typeof(EffectSlider), new PropertyMetadata(0.5, new PropertyChangedCallback(EffectControlHelper.EffectPropertyChanged)));
 
         private double _effectOpacity;
         public double EffectOpacity
@@ -78,7 +78,7 @@ namespace EffectControls
         }
 
         public static readonly DependencyProperty EffectShadowDepthProperty =
-         DependencyProperty.Register("EffectShadowDepth", typeof(double), typeof(EffectSlider), new PropertyMetadata(null));
+         DependencyProperty.Register("EffectShadowDepth", typeof(double), typeof(EffectSlider), new PropertyMetadata(5.0, new PropertyChangedCallback(EffectControlHelper.EffectPropertyChanged)));
 
         private double _effectShdowDepth;
         public double EffectShadowDepth
@@ -96,7 +96,7 @@ namespace EffectControls
             this.MouseEnter += new MouseEventHandler(Effect_MouseEnter);
             this.MouseLeave += new MouseEventHandler(Effect_MouseLeave);
             this.Loaded += new RoutedEventHandler(Effect_Loaded);
-            this.MouseLeftButtonDown += new MouseButtonEventHandler(Effect_MouseLeftButtonDown);
+            this.AddHandler(MouseLeftButtonDownEvent, new MouseButtonEventHandler(Effect_MouseLeftButtonDown), true);
 
             // These defaults are set before XAML attributes are applied, so markup values override
             // them. The defaults are radius 10, direction 30, opacity 0.5 and depth 5.

@@ -15,7 +15,7 @@ namespace EffectControls
     public class EffectToolTip : System.Windows.Controls.ToolTip
     {
         public static readonly DependencyProperty EffectTypeProperty =
-          DependencyProperty.Register("EffectType", typeof(string), typeof(EffectToolTip), new PropertyMetadata(""));
+          DependencyProperty.Register("EffectType", typeof(string), typeof(EffectToolTip), new PropertyMetadata("", new PropertyChangedCallback(EffectControlHelper.EffectPropertyChanged)));
 
         private string _effectType;
         /// <summary>
@@ -28,7 +28,7 @@ namespace EffectControls
         }
 
         public static readonly DependencyProperty EffectColorProperty =
-           DependencyProperty.Register("EffectColor", typeof(Color), typeof(EffectToolTip), new PropertyMetadata(Colors.Black));
+           DependencyProperty.Register("EffectColor", typeof(Color), typeof(EffectToolTip), new PropertyMetadata(default(Color), new PropertyChangedCallback(EffectControlHelper.EffectPropertyChanged)));
 
         private Color _effectColor;
         /// <summary>
@@ -42,7 +42,7 @@ namespace EffectControls
         }
 
         public static readonly DependencyProperty EffectRadiusProperty =
-           DependencyProperty.Register("EffectRadius", typeof(double), typeof(EffectToolTip), new PropertyMetadata(null));
+           DependencyProperty.Register("EffectRadius", typeof(double), typeof(EffectToolTip), new PropertyMetadata(10.0, new PropertyChangedCallback(EffectControlHelper.EffectPropertyChanged)));
 
         private double _effectRadius;
         /// <summary>
@@ -55,7 +55,7 @@ namespace EffectControls
         }
 
         public static readonly DependencyProperty EffectDirectionRadiusProperty =
-          DependencyProperty.Register("EffectDirection", typeof(double), typeof(EffectToolTip), new PropertyMetadata(null));
+          DependencyProperty.Register("EffectDirection", typeof(double), typeof(EffectToolTip), new PropertyMetadata(30.0, new PropertyChangedCallback(EffectControlHelper.EffectPropertyChanged)));
 
         private double _effectDirection;
         public double EffectDirection
@@ -65,7 +65,7 @@ namespace EffectControls
         }
 
         public static readonly DependencyProperty EffectOpacityProperty =
-          DependencyProperty.Register("EffectOpacity", typeof(double), typeof(EffectToolTip), new PropertyMetadata(null));
+          DependencyProperty.Register("EffectOpacity", typeof(double), typeof(EffectToolTip), new PropertyMetadata(0.5, new PropertyChangedCallback(EffectControlHelper.EffectPropertyChanged)));
 
         private double _effectOpacity;
         public double EffectOpacity
@@ -75,7 +75,7 @@ namespace EffectControls
         }
 
         public static readonly DependencyProperty EffectShadowDepthProperty =
-         DependencyProperty.Register("EffectShadowDepth", typeof(double), typeof(EffectToolTip), new PropertyMetadata(null));
+         DependencyProperty.Register("EffectShadowDepth", typeof(double), typeof(EffectToolTip), new PropertyMetadata(5.0, new PropertyChangedCallback(EffectControlHelper.EffectPropertyChanged)));
 
         private double _effectShdowDepth;
         public double EffectShadowDepth

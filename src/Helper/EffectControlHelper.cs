@@ -12,6 +12,15 @@ namespace EffectControls.Helper
     public static class EffectControlHelper
     {
         /// <summary>
+        /// The PropertyChangedCallback of the controls' Effect dependency properties: copies the new
+        /// value to the plain property of the same name, which their handlers read.
+        /// </summary>
+        public static void EffectPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            d.GetType().GetProperty(e.Property.Name).SetValue(d, e.NewValue);
+        }
+
+        /// <summary>
         /// Gives the element a drop shadow built from the settings.
         /// </summary>
         public static void DropShadowEffect(UIElement element, string effectType, Color color, double radius, double direction, double opacity, double shadowDepth)
