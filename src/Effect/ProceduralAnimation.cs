@@ -68,7 +68,6 @@ namespace EffectControls.Effect
             }
 
             _timer.Stop();
-            _elapsed.Stop();
             if (stopState == ProceduralAnimationStopState.Complete)
             {
                 Update(1.0);
