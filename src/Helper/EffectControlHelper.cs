@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Media;
 using EffectControls.Effect;
@@ -11,6 +12,12 @@ namespace EffectControls.Helper
     /// </summary>
     public static class EffectControlHelper
     {
+        /// <summary>
+        /// The last fade-in started on each element, so a load that comes before it ends can finish
+        /// it.
+        /// </summary>
+        private static readonly ConditionalWeakTable<UIElement, ProceduralAnimation> _fadeIns = new ConditionalWeakTable<UIElement, ProceduralAnimation>();
+
         /// <summary>
         /// The PropertyChangedCallback of the controls' Effect dependency properties: copies the new
         /// value to the plain property of the same name, which their handlers read.
@@ -77,7 +84,8 @@ namespace EffectControls.Helper
         }
 
         /// <summary>
-        /// Fades the element in over 300 ms, from 0 to the Opacity it has when it loads.
+        /// Fades the element in over 300 ms, from 0 to the Opacity it has when it loads. A fade-in
+        /// still running from an earlier load is completed first, so its end Opacity is the target.
         /// </summary>
         public static void LoadedEffect(UIElement element, string effectType)
         {
@@ -86,8 +94,16 @@ namespace EffectControls.Helper
                 return;
             }
 
+            ProceduralAnimation running;
+            if (_fadeIns.TryGetValue(element, out running))
+            {
+                running.Stop(ProceduralAnimationStopState.Complete);
+                _fadeIns.Remove(element);
+            }
+
             double opacity = element.Opacity;
             ProceduralAnimation fadeIn = new ProceduralAnimation(TimeSpan.FromMilliseconds(300), new Action<double>(progress => element.Opacity = opacity * progress));
+            _fadeIns.Add(element, fadeIn);
             fadeIn.Play();
         }
     }
